@@ -1,0 +1,8 @@
+using Volo.Abp.Domain.Repositories;
+
+namespace QuaviNia.XTime.AICharacter.Character
+{
+    public interface ICharacterCategoriesRepository : IRepository<CharacterCategories>
+    {
+    }
+}

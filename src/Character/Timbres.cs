@@ -1,0 +1,9 @@
+using System;
+
+namespace QuaviNia.XTime.AICharacter.Character
+{
+    public class Timbres
+    {
+        public Guid Id { get; set; }
+    }
+}
